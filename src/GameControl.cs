@@ -45,4 +45,15 @@ public class GameControl : MonoBehaviour {
 	void Update () {
 	
 	}
+
+	// Sent by EnemeyScript for an enemy kill on levels 4, 5, 7 and 8: it counts as one of the
+	// level's points.
+	void objectiveCount(){
+		GameManager.Instance.levelCheckPoints++;
+	}
+
+	// The same count for a kill on level 3.
+	void objectiveCounterThree(){
+		objectiveCount();
+	}
 }

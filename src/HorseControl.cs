@@ -60,7 +60,7 @@ public class HorseControl : MonoBehaviour
 
 	void Update ()
     {
-        if(GameManager.Instance.isAttack == false && isGameOver == false)
+        if(GameManager.Instance.isAttack == false && isAttack == false && isGameOver == false)
         {
             PlayerMovement(0, MaxSpeed);
 

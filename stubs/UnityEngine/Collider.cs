@@ -1,0 +1,7 @@
+// Stand-in of the Unity engine: a collider, handed to OnTriggerEnter.
+namespace UnityEngine
+{
+	public class Collider : Component
+	{
+	}
+}

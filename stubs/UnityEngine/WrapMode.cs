@@ -1,0 +1,9 @@
+// Stand-in of the Unity engine: how a clip ends.
+namespace UnityEngine
+{
+	public enum WrapMode
+	{
+		Once,
+		Loop
+	}
+}
