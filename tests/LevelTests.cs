@@ -123,6 +123,18 @@ public class LevelTests
 	}
 
 	[Fact]
+	public void LevelTenUnlocksNoMore()
+	{
+		Play.Load(10);
+		PlayerPrefs.SetInt("Level", 10);
+		Play.Frames(1);
+		GameManager.Instance.levelCheckPoints = 4;
+		Play.Frames(1);
+		Assert.True(Play.Find("LevelComplete").activeSelf);
+		Assert.Equal(10, Preferences.Instance.Level);
+	}
+
+	[Fact]
 	public void FailingShowsTheFailScreen()
 	{
 		Play.Load(1);

@@ -45,6 +45,9 @@ public class PlayerTests
 		Play.Frames(30);
 		Assert.Equal(start, Play.Find("Player").transform.position);
 		Assert.False(GameManager.Instance.isAttack);
+		// A second ram would have ended here with "idleEat".
+		Play.Frames(30);
+		Assert.True(Model().IsPlaying("run1"));
 		Play.Click("GameLogic", "pauseBtn");
 		Play.Click("GameLogic", "Attack");
 		Play.Click("Player", "Attack");

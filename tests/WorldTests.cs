@@ -23,6 +23,20 @@ public class WorldTests
 	}
 
 	[Fact]
+	public void CameraAngleTurnsBackAfter340()
+	{
+		Play.Load(1);
+		Play.Frames(1);
+		for (int i = 0; i < 19; i++)
+		{
+			Play.Click("GameLogic", "cameraBtn");
+			Play.Frames(80);
+		}
+		// 20 + 40 + ... + 340, then 340 again, then 320 on the way back.
+		Assert.Equal((3060 + 340 + 320) % 360, Play.Find("Main Camera").transform.localEulerAngles.y, 2);
+	}
+
+	[Fact]
 	public void RammingABuildingBreaksIt()
 	{
 		Play.Load(1);
