@@ -10,11 +10,10 @@ public class Buildings : MonoBehaviour {
 	public Transform particle;
 	int val;
 	int coins;
+	bool isonce;
 	public GameObject BrokenBuilding;
 	// Use this for initialization
 	void Start () {
-		// Snapshot taken once at Start; the save below writes snapshot plus hurdle money, so coins
-		// saved elsewhere after Start are overwritten here.
 		coins = PlayerPrefs.GetInt ("TotalCoins");
 
 	}		
@@ -26,7 +25,9 @@ public class Buildings : MonoBehaviour {
 	void OnCollisionEnter(Collision col)
 	{
 		if (this.gameObject.GetComponent<Buildings>()) {
-			if (col.gameObject.tag == "Player") {
+			// isonce makes the reward fire once per building, though it stands about 1.3 s more.
+			if (col.gameObject.tag == "Player"&&!isonce) {
+				isonce = true;
 				if (BrokenBuilding != null) {
 					Instantiate (this.BrokenBuilding, new Vector3 (gameObject.transform.localPosition.x, -1.17f, gameObject.transform.localPosition.z), Quaternion.identity);
 				}
@@ -38,9 +39,8 @@ public class Buildings : MonoBehaviour {
 				StartCoroutine (playParticle ());
 
 				GameObject.Find ("CoinsVal").GetComponent<Text> ().text = "" + GameManager.Instance.hurdlesMoney;
-				// Example: 500 saved at Start and two buildings hit gives 500 + 60 = 560, not 500
-				// + 30 + 60.
-				PlayerPrefs.SetInt ("TotalCoins", coins + GameManager.Instance.hurdlesMoney);
+				// Reads the saved total fresh, so rewards from other objects since Start are kept.
+				PlayerPrefs.SetInt ("TotalCoins", PlayerPrefs.GetInt ("TotalCoins") + 30);
 			
 
 				if (!GameObject.Find ("carCrash").GetComponent<AudioSource> ().isPlaying) {
@@ -56,8 +56,7 @@ public class Buildings : MonoBehaviour {
 		particle.GetComponent<ParticleSystem>().Play();
 		particle.transform.position=new Vector3(gameObject.transform.position.x,0,gameObject.transform.position.z);
 		yield return new WaitForSeconds (0.3f);
-		// Destroyed one second after the 0.3 s wait, so about 1.3 s after impact; later collisions
-		// in that window award another 30.
+		// Destroyed one second after the 0.3 s wait, so about 1.3 s after impact.
 		Destroy (this.gameObject,1);
 	}
 

@@ -117,8 +117,7 @@ public class GameLogic : MonoBehaviour {
 		GameObject.Find ("CoinsVal").GetComponent<Text> ().text = "" + PlayerPrefs.GetInt("TotalCoins");
 	}
 /// <summary>
-/// Checkpoints needed to win per level; level 15 has no entry, so totalDestinations stays 0 and
-/// Update completes it on the first frame.
+/// Checkpoints needed to win per level.
 /// </summary>
 void totalLevelpoints(){
 		if(GameManager.Instance.CurrentLevel==1)
@@ -149,6 +148,8 @@ void totalLevelpoints(){
 			totalDestinations=2;
 		if(GameManager.Instance.CurrentLevel==14)
 			totalDestinations=3;
+		if(GameManager.Instance.CurrentLevel==15)
+			totalDestinations=2;
 	}
 	/// <summary>
 	/// Every level sets the same coin target; time is in seconds (180 is 03:00).
@@ -222,13 +223,11 @@ void totalLevelpoints(){
 		// Two win paths: enough hurdle money, or enough checkpoints; each has its own once-flag.
 		if (GameManager.Instance.hurdlesMoney >= targetcoins && !isonce) {
 			isonce = true;
-			GameManager.Instance.isGameOver = false; 
 			showLevelComplete ();
 		}
 		GameObject.Find("Points").GetComponent<Text>().text=GameManager.Instance.levelCheckPoints+"/"+totalDestinations;
 		if (GameManager.Instance.levelCheckPoints >=totalDestinations && !isgamewin) {
 			isgamewin = true;
-			GameManager.Instance.isGameOver = false; 
 			showLevelComplete ();
 		}
 	}
@@ -387,8 +386,7 @@ void totalLevelpoints(){
 		player.transform.GetChild(0).gameObject.GetComponent<Animation>().Play ("idleEat");
 	}
 	public void showLevelComplete(){
-		// isGameOver is cleared before the call in Update, so completion cannot show after a fail
-		// has set it.
+		// isGameOver, set by a fail, keeps completion from showing after it.
 		if (!GameManager.Instance.isGameOver) {
 			if(PlayerPrefs.GetInt("rateus")==0){			
 			this.rateus.SetActive(true);

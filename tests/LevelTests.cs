@@ -22,6 +22,10 @@ public class LevelTests
 		Assert.False(GameManager.Instance.death);
 		Assert.Equal(1, Time.timeScale);
 		Assert.True(Play.Find("Player").activeSelf);
+		// Level 15 has checkpoints to reach too.
+		Play.Load(15);
+		Play.Frames(1);
+		Assert.False(Play.Find("LevelComplete").activeSelf);
 	}
 
 	[Fact]

@@ -42,10 +42,12 @@ public class WorldTests
 		Play.Load(1);
 		PlayerPrefs.SetInt("TotalCoins", 100);
 		Play.Frames(1);
+		// A car's reward saved before the building is kept.
+		Play.Collide("Car1", "Player");
 		Play.Collide("Building1", "Player");
 		Assert.Equal(30, GameManager.Instance.hurdlesMoney);
 		Assert.Equal("30", Play.Get<Text>("CoinsVal").text);
-		Assert.Equal(130, PlayerPrefs.GetInt("TotalCoins"));
+		Assert.Equal(160, PlayerPrefs.GetInt("TotalCoins"));
 		Assert.Equal(new Vector3(10, -1.17f, 10), Play.Find("BrokenBuilding(Clone)").transform.position);
 		Assert.True(Play.Get<Rigidbody>("Building1").isKinematic);
 		Assert.True(Play.Get<ParticleSystem>("BuildingParticle1").isPlaying);
