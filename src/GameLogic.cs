@@ -264,7 +264,6 @@ void totalLevelpoints(){
 			if (LevelTime <= 15 && LevelTime > 0) {
 				GameObject.Find("Timer").GetComponent<Text>().color=Color.red;
 			} else if (LevelTime == 0) {
-				GameManager.Instance.isGameComplete=false;
 				showLevelFail ();
 			}
 		}

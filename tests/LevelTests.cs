@@ -114,12 +114,14 @@ public class LevelTests
 		PlayerPrefs.SetInt("Level", 8);
 		PlayerPrefs.SetInt("rateus", 1);
 		Play.Frames(1);
+		Play.Click("GameLogic", "hideInfoDialog");
 		GameManager.Instance.levelCheckPoints = 5;
 		Play.Frames(1);
 		Assert.True(Play.Find("LevelComplete").activeSelf);
 		Assert.False(Play.Find("Next").activeSelf || Play.Find("RateUs").activeSelf);
 		Assert.Equal(8, Preferences.Instance.Level);
-		Play.Click("GameLogic", "showLevelFail");
+		Play.Get<GameLogic>("GameLogic").LevelTime = 1;
+		Play.Frames(50);
 		Assert.False(Play.Find("LevelFail").activeSelf);
 		Play.Click("GameLogic", "nextLevel");
 		Assert.Equal(6, GameManager.Instance.CurrentLevel);
