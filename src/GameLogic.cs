@@ -107,11 +107,11 @@ public class GameLogic : MonoBehaviour {
 			flybutton.SetActive(true);
 			flyhighbutton.SetActive(true);
 			groundbutton.SetActive(true);
-			GameObject.FindGameObjectWithTag("Player").transform.GetChild(0).transform.GetChild(GameManager.Instance.CHaracterSelected).GetComponent<SkinnedMeshRenderer>().enabled=true;
+			GameObject.FindGameObjectWithTag("Player").transform.GetChild(0).transform.GetChild(GameManager.Instance.CharacterSelected).GetComponent<SkinnedMeshRenderer>().enabled=true;
 		}
 		else{
 			Debug.Log("else condition");
-			GameObject.FindGameObjectWithTag("Player").transform.GetChild(0).transform.GetChild(GameManager.Instance.CHaracterSelected).GetComponent<SkinnedMeshRenderer>().enabled=true;
+			GameObject.FindGameObjectWithTag("Player").transform.GetChild(0).transform.GetChild(GameManager.Instance.CharacterSelected).GetComponent<SkinnedMeshRenderer>().enabled=true;
 
 	}
 		GameObject.Find ("CoinsVal").GetComponent<Text> ().text = "" + PlayerPrefs.GetInt("TotalCoins");

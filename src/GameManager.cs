@@ -20,7 +20,7 @@ public class GameManager {
 	/// 1-based level number; scene scripts subtract 1 to index arrays.
 	/// </summary>
 	public int CurrentLevel = 1;
-	public int CHaracterSelected=0;
+	public int CharacterSelected=0;
 	public int SessionStatus;
 	public string GameStatus;
 	public float CurrentTime;
