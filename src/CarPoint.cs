@@ -37,8 +37,7 @@ public class CarPoint : MonoBehaviour {
 			StartCoroutine (playParticle ());
 				// Reads the saved total fresh rather than a Start snapshot, so rewards from other
 				// objects in between are kept.
-				int total=PlayerPrefs.GetInt("TotalCoins")+30;
-				PlayerPrefs.SetInt("TotalCoins",total);
+				PlayerPrefs.SetInt("TotalCoins",PlayerPrefs.GetInt("TotalCoins")+30);
 				PlayerPrefs.Save();
 			GameObject.Find ("CoinsVal").GetComponent<Text> ().text = "" + PlayerPrefs.GetInt("TotalCoins");
 			

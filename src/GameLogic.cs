@@ -279,8 +279,6 @@ void totalLevelpoints(){
 						increaseAngle = false;
 					}		
 			
-			Vector3 CameraIntialPosition=new Vector3(GameObject.FindWithTag("MainCamera").transform.localEulerAngles.x,GameObject.FindWithTag("MainCamera").transform.localEulerAngles.y,GameObject.FindWithTag("MainCamera").transform.localEulerAngles.z);
-			Vector3 CameraEndPosition=new Vector3(GameObject.FindWithTag("MainCamera").transform.localEulerAngles.x,(GameObject.FindWithTag("MainCamera").transform.localEulerAngles.y+angle),GameObject.FindWithTag("MainCamera").transform.localEulerAngles.z);
 			iTween.RotateTo(GameObject.FindWithTag("MainCamera"),iTween.Hash("y",(GameObject.FindWithTag("MainCamera").transform.localEulerAngles.y+angle),"time",1.5f,"easetype",iTween.EaseType.linear));
 				
 
@@ -290,8 +288,6 @@ void totalLevelpoints(){
 					} else {
 						increaseAngle = true;
 					}
-				Vector3 CameraIntialPosition=new Vector3(GameObject.FindWithTag("MainCamera").transform.localEulerAngles.x,GameObject.FindWithTag("MainCamera").transform.localEulerAngles.y,GameObject.FindWithTag("MainCamera").transform.localEulerAngles.z);
-				Vector3 CameraEndPosition=new Vector3(GameObject.FindWithTag("MainCamera").transform.localEulerAngles.x,(GameObject.FindWithTag("MainCamera").transform.localEulerAngles.y-angle),GameObject.FindWithTag("MainCamera").transform.localEulerAngles.z);
 				iTween.RotateTo(GameObject.FindWithTag("MainCamera"),iTween.Hash("y",(GameObject.FindWithTag("MainCamera").transform.localEulerAngles.y+angle),"time",1.5f,"easetype",iTween.EaseType.linear));	
 				}
 			buttonSound ();
