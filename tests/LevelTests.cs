@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Jobs 1 to 7: the level's start, timer, end screens, pause and scene changes.
+// The level's start, timer, end screens, pause and scene changes.
 public class LevelTests
 {
 	[Fact]

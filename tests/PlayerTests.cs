@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Jobs 8 and 13 to 18: what the goat does, and what happens to it.
+// What the goat does, and what happens to it.
 public class PlayerTests
 {
 	static Animation Model()

@@ -3,7 +3,7 @@ using UnityEngine.UI;
 using SWS;
 using Xunit;
 
-// Jobs 9 to 12: the camera button, buildings, cars and the enemy.
+// The camera button, buildings, cars and the enemy.
 public class WorldTests
 {
 	[Fact]
